@@ -1,0 +1,53 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Help screen shown either from the main menu or layered over the pause menu.
+/// </summary>
+public class HelpAndMessagesPauseMenuHandler : MonoBehaviour
+{
+    public GameObject Manager;
+    public GameObject Camera;
+    public GameObject Canvas;
+    public GameObject EventSystem;
+    public GameObject PauseMenuResumeButton;
+
+    void Start()
+    {
+        // Status 0 means opened from the main menu: show the screen, hide the resume button and
+        // stop polling.
+        if (PauseMenuData.Status == 0)
+        {
+            Camera.SetActive(true);
+            Canvas.SetActive(true);
+            EventSystem.SetActive(true);
+            PauseMenuResumeButton.SetActive(false);
+            Manager.GetComponent<HelpAndMessagesPauseMenuHandler>().enabled = false;
+        }
+    }
+
+    /// <summary>
+    /// Hides this screen and asks the pause menu to show itself again via status 2.
+    /// </summary>
+    public void ResumePauseMenu()
+    {
+        Camera.SetActive(false);
+        Canvas.SetActive(false);
+        EventSystem.SetActive(false);
+        PauseMenuData.Status = 2;
+        PauseMenuData.TransitionRequested = true;
+        SceneManager.SetActiveScene(SceneManager.GetSceneByName("Pause Menu"));
+    }
+
+    void Update()
+    {
+        // The single equals assigns true, so this test depends only on Status being 5.
+        if ((PauseMenuData.Status == 5) & (PauseMenuData.TransitionRequested = true))
+        {
+            PauseMenuData.TransitionRequested = false;
+            Camera.SetActive(true);
+            Canvas.SetActive(true);
+            EventSystem.SetActive(true);
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using UnityEngine;
+
+/// <summary>
+/// Builds platform pieces next to a platform struck by the pulse, using a limited budget.
+/// </summary>
+public class PlatformCreation : MonoBehaviour
+{
+
+    public GameObject PlatformHit;
+    public GameObject Pulse;
+    public GameObject MC;
+    public Sprite BluePlatImg;
+
+    public bool PlatformSafe = true;
+    /// <summary>
+    /// The budget is shared by all calls and never refilled here.
+    /// </summary>
+    public int PlatformsLeft = 5;
+
+    void Start()
+    {
+        // Expects a sprite named BluePlatform inside a Resources folder.
+        BluePlatImg = Resources.Load<Sprite>("BluePlatform");
+    }
+
+    public void CreatePlatform(string FireType, string SideHit)
+    {
+        // Reads the struck platform from the pulse, so the pulse must have recorded it before this
+        // call.
+        PlatformHit = Pulse.GetComponent<PulseCollide>().platformHit;
+        if (FireType == "Blue")
+        {
+            if (SideHit == "Right")
+            {
+                // The assignment inside the test makes PlatformSafe true while pieces remain.
+                while ((PlatformSafe = PlatformsLeft != 0) == true)
+                {
+                    // Each pass spends two units, so from 5 it goes 5, 3, 1, then -1, which never
+                    // equals 0.
+                    PlatformsLeft = PlatformsLeft - 1;
+
+                    GameObject EGPlatform = new GameObject("EG Platform");
+                    EGPlatform.transform.position = PlatformHit.transform.position;
+                    // Each new piece sits 0.64 units left of the last one.
+                    EGPlatform.transform.position = new Vector3(PlatformHit.transform.position.x - 0.64f, PlatformHit.transform.position.y, PlatformHit.transform.position.z);
+                    // Moving the reference platform makes the next piece chain further left.
+                    PlatformHit.transform.position = EGPlatform.transform.position;
+                    EGPlatform.AddComponent<SpriteRenderer>();
+                    EGPlatform.AddComponent<BoxCollider2D>();
+                    EGPlatform.GetComponent<SpriteRenderer>().sprite = BluePlatImg;
+                    EGPlatform.GetComponent<SpriteRenderer>().sortingOrder = 1;
+                    // The collider matches the sprite size so it fits the visible piece.
+                    Vector2 EGSize = EGPlatform.GetComponent<SpriteRenderer>().sprite.bounds.size;
+                    EGPlatform.GetComponent<BoxCollider2D>().size = EGSize;
+                    BoxCollider2D EGBField = EGPlatform.GetComponent<BoxCollider2D>();
+
+                    PlatformsLeft = PlatformsLeft - 1;
+                    PlatformSafe = false;
+                }
+            }
+
+
+            else if (SideHit == "Left")
+            {
+
+            }
+
+            else if (SideHit == "Top")
+            {
+
+            }
+
+            else if (SideHit == "Bottom")
+            {
+
+            }
+            else
+            {
+                Debug.LogError("Error! Unhandled Exception in SideHit string, valid string not present. SideHit: " + SideHit);
+            }
+
+        }
+
+        else if (FireType == "Orange")
+        {
+
+        }
+        else
+        {
+            Debug.LogError("Error! Unhandled exception in FireType Declaration: FireType not 'Blue' or 'Orange'. FireType Is" + FireType);
+        }
+    }
+}

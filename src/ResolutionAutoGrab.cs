@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ResolutionAutoGrab : MonoBehaviour
+{
+    public Dropdown ResolutionD;
+
+    Resolution[] resolutions;
+
+    private void Start()
+    {
+        resolutions = Screen.resolutions;
+
+        // Adds one dropdown entry per supported resolution, in the order the screen reports them.
+        for (int i = 0; i < resolutions.Length; i++)
+        {
+            ResolutionD.options.Add(new Dropdown.OptionData(ResToString(resolutions[i])));
+
+            // Setting the value on each pass leaves the last entry selected.
+            ResolutionD.value = i;
+
+            // A listener is added on each pass, so one change calls SetResolution once per
+            // resolution in the list.
+            ResolutionD.onValueChanged.AddListener(R => Screen.SetResolution(resolutions[ResolutionD.value].width, resolutions[ResolutionD.value].height, true));
+        }
+
+
+    }
+
+    string ResToString(Resolution res)
+    {
+        return res.width + " x " + res.height;
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class SaveData : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+
+    void Update()
+    {
+        
+    }
+}
