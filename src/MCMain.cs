@@ -314,6 +314,7 @@ public class MCMain : MonoBehaviour
 
                 MCPulse.GetComponent<PulseCollide>().GameManager = GameManager;
                 MCPulse.GetComponent<PulseCollide>().Pulse = MCPulse;
+                MCPulse.GetComponent<PulseCollide>().MC = MC;
             }
         }
 
@@ -373,6 +374,7 @@ public class MCMain : MonoBehaviour
 
                 MCPulse.GetComponent<PulseCollide>().GameManager = GameManager;
                 MCPulse.GetComponent<PulseCollide>().Pulse = MCPulse;
+                MCPulse.GetComponent<PulseCollide>().MC = MC;
             }
 
             else
@@ -429,6 +431,7 @@ public class MCMain : MonoBehaviour
 
                 MCPulse.GetComponent<PulseCollide>().GameManager = GameManager;
                 MCPulse.GetComponent<PulseCollide>().Pulse = MCPulse;
+                MCPulse.GetComponent<PulseCollide>().MC = MC;
             }
         }
 

@@ -35,9 +35,6 @@ public class PlatformCreation : MonoBehaviour
                 // The assignment inside the test makes PlatformSafe true while pieces remain.
                 while ((PlatformSafe = PlatformsLeft != 0) == true)
                 {
-                    // Each pass spends two units, so from 5 it goes 5, 3, 1, then -1, which never
-                    // equals 0.
-                    PlatformsLeft = PlatformsLeft - 1;
 
                     GameObject EGPlatform = new GameObject("EG Platform");
                     EGPlatform.transform.position = PlatformHit.transform.position;
