@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A pickup that reports a key to Scoreboard once and then destroys itself. It needs a trigger
-/// collider, and the player object must carry the "Player" tag.
+/// A pickup that reports a special item to Scoreboard once and then destroys itself. It needs a
+/// trigger collider, and the player object must carry the "Player" tag.
 /// </summary>
 public class SpecialCollect : MonoBehaviour
 {
@@ -13,7 +13,7 @@ public class SpecialCollect : MonoBehaviour
         Debug.Log("Collider Entered.");
         if(other.tag == "Player")
         {
-            Score.GetComponent<Scoreboard>().Key();
+            Score.GetComponent<Scoreboard>().SpecialItem();
             Destroy(gameObject);
         }
     }

@@ -21,7 +21,9 @@ namespace UnityEngine
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 
-        public override string ToString() => "(" + x + ", " + y + ")";
+        public override string ToString() => "(" + Show(x) + ", " + Show(y) + ")";
+
+        internal static string Show(float f) => f.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public struct Vector3
@@ -50,7 +52,7 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator *(Vector3 v, float d) => new Vector3(v.x * d, v.y * d, v.z * d);
 
-        public override string ToString() => "(" + x + ", " + y + ", " + z + ")";
+        public override string ToString() => "(" + Vector2.Show(x) + ", " + Vector2.Show(y) + ", " + Vector2.Show(z) + ")";
     }
 
     /// <summary>Only the rotation about z counts: the game is 2D.</summary>
