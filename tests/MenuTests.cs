@@ -9,6 +9,9 @@ public class MenuTests : World
 {
     static string ActiveScene => SceneManager.GetActiveScene().name;
 
+    /// <summary>The options that the stand-in display's resolutions give, in its order.</summary>
+    static readonly string[] ResolutionOptions = { "1280 x 720", "1600 x 900", "1920 x 1080" };
+
     static void AssertQuits(Action quit)
     {
         Host.ClearWorld();
@@ -103,7 +106,7 @@ public class MenuTests : World
         Slider slider = settings.VolumeSlider.AddComponent<Slider>();
         Host.RunFrame();
         Assert.False(toggle.isOn);
-        Assert.Equal(new[] { "1280 x 720", "1600 x 900", "1920 x 1080" }, dropdown.options.Select(o => o.text));
+        Assert.Equal(ResolutionOptions, dropdown.options.Select(o => o.text));
         Assert.Equal(2, dropdown.value);
         Assert.Equal(0.4f, slider.value);
 
@@ -137,7 +140,7 @@ public class MenuTests : World
         FullScreen keep = new GameObject("Keep").AddComponent<FullScreen>();
         keep.fullScreen = true;
         Host.RunFrame();
-        Assert.Equal(new[] { "1280 x 720", "1600 x 900", "1920 x 1080" }, grab.ResolutionD.options.Select(o => o.text));
+        Assert.Equal(ResolutionOptions, grab.ResolutionD.options.Select(o => o.text));
         Assert.Equal(2, grab.ResolutionD.value);
         grab.ResolutionD.value = 1;
         Assert.Equal((1600, 900, true), (Screen.width, Screen.height, Screen.fullScreen));

@@ -41,14 +41,14 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour b in Behaviours())
             {
-                if (b.started && b.enabled && !b.destroyed)
+                if (b.started && b.enabled)
                 {
                     Call(b, "Update", null);
                 }
             }
             foreach (Coroutine c in coroutines.ToArray())
             {
-                if (c.dueTime <= Time.time && !c.owner.gameObject.destroyed)
+                if (c.dueTime <= Time.time)
                 {
                     coroutines.Remove(c);
                     Step(c);
