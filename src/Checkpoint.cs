@@ -16,10 +16,9 @@ public class Checkpoint : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        if (other.tag == "Player")
+        if (other.tag == "Player" & checkpointTriggerable == true)
         {
-            // The flag is set here but never checked, so entering again still scrolls the camera
-            // again.
+            // Cleared here, so entering again neither moves the respawn point nor scrolls the camera.
             checkpointTriggerable = false;
             // The respawn point is offset 1.28 units up and right; with the defaults that gives
             // 10.992, 0.845.

@@ -11,12 +11,11 @@ public class FullScreen : MonoBehaviour
     {
         if (fullScreen)
         {
-            Screen.fullScreen = Screen.fullScreen;
+            Screen.fullScreen = true;
         }
         else
         {
-            // When false this flips the mode every frame.
-            Screen.fullScreen = !Screen.fullScreen;
+            Screen.fullScreen = false;
         }
     }
 }

@@ -41,8 +41,7 @@ public class HelpAndMessagesPauseMenuHandler : MonoBehaviour
 
     void Update()
     {
-        // The single equals assigns true, so this test depends only on Status being 5.
-        if ((PauseMenuData.Status == 5) & (PauseMenuData.TransitionRequested = true))
+        if ((PauseMenuData.Status == 5) & (PauseMenuData.TransitionRequested == true))
         {
             PauseMenuData.TransitionRequested = false;
             Camera.SetActive(true);

@@ -22,8 +22,7 @@ public class Level : MonoBehaviour
         score = 0;
         coinsCollected = 0;
         specialCollected = false;
-        // This stores one frame's duration, not an elapsed time.
-        timeTaken = Time.deltaTime;
+        timeTaken = 0;
 
     }
 

@@ -20,10 +20,10 @@ public class MCMain : MonoBehaviour
     /// </summary>
     public bool PulseRunning;   //Is the Pulse running?
     /// <summary>
-    /// Starts false, so the run-right animation only begins after D has been released once; Update
-    /// sets it back to true on every D release.
+    /// Starts true, so the first run right starts the run-right animation; Update sets it back to
+    /// true on every D release.
     /// </summary>
-    public bool FirstRunCycle;  //Is this the first loop of Run()?
+    public bool FirstRunCycle = true;  //Is this the first loop of Run()?
 
     public int RightAngle = 3;  //Rotational value used to declare what angle the character's gun should be at based on direction.
     public int LeftAngle;       //Rotational value used to declare what angle the character's gun should be at based on direction.
@@ -244,9 +244,9 @@ public class MCMain : MonoBehaviour
                 PulseRigidbody.gravityScale = 0;
                 float PulseForce = 120f;
                 Debug.Log("Pulse RigidBody Set Up");
-                // Force is applied once, with the default force mode, along the character's own
-                // transform.right rather than the pulse's aimed rotation.
-                PulseRigidbody.AddForce(transform.right * PulseForce); // Push the Pulse along the character's 'right' direction.
+                // Force is applied once, with the default force mode, along the pulse's aimed
+                // rotation.
+                PulseRigidbody.AddForce(MCPulse.transform.right * PulseForce); // Push the Pulse along its own 'right' direction, toward the mouse.
                 Debug.Log("Force added to Pulse:" + PulseForce);
 
                 // PulseCollide's fields are filled in right after AddComponent, so nothing in

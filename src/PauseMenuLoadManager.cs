@@ -41,8 +41,7 @@ public class PauseMenuLoadManager : MonoBehaviour
 
     void Update()
     {
-        // The single equals assigns true, so only Status 3 decides.
-        if ((PauseMenuData.Status == 3) & (PauseMenuData.TransitionRequested = true))
+        if ((PauseMenuData.Status == 3) & (PauseMenuData.TransitionRequested == true))
         {
             PauseMenuData.TransitionRequested = false;
             Camera.SetActive(true);

@@ -12,9 +12,7 @@ public class PauseMenuLoader : MonoBehaviour
 
     void Update()
     {
-        // The single equals assigns true, so only Status 2 decides; the next line clears the flag
-        // again.
-        if((PauseMenuData.Status == 2) & (PauseMenuData.TransitionRequested = true))
+        if((PauseMenuData.Status == 2) & (PauseMenuData.TransitionRequested == true))
         {
             PauseMenuData.TransitionRequested = false;
             Camera.SetActive(true);

@@ -41,8 +41,7 @@ public class PauseMenuSettingsHandler : MonoBehaviour
 
     void Update()
     {
-        // The single equals assigns true, so only Status 4 decides.
-        if ((PauseMenuData.Status == 4) & (PauseMenuData.TransitionRequested = true))
+        if ((PauseMenuData.Status == 4) & (PauseMenuData.TransitionRequested == true))
         {
             PauseMenuData.TransitionRequested = false;
             Camera.SetActive(true);

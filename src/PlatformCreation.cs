@@ -32,6 +32,7 @@ public class PlatformCreation : MonoBehaviour
         {
             if (SideHit == "Right")
             {
+                Vector3 LastPiece = PlatformHit.transform.position;
                 // The assignment inside the test makes PlatformSafe true while pieces remain.
                 while ((PlatformSafe = PlatformsLeft != 0) == true)
                 {
@@ -39,9 +40,9 @@ public class PlatformCreation : MonoBehaviour
                     GameObject EGPlatform = new GameObject("EG Platform");
                     EGPlatform.transform.position = PlatformHit.transform.position;
                     // Each new piece sits 0.64 units left of the last one.
-                    EGPlatform.transform.position = new Vector3(PlatformHit.transform.position.x - 0.64f, PlatformHit.transform.position.y, PlatformHit.transform.position.z);
-                    // Moving the reference platform makes the next piece chain further left.
-                    PlatformHit.transform.position = EGPlatform.transform.position;
+                    EGPlatform.transform.position = new Vector3(LastPiece.x - 0.64f, LastPiece.y, LastPiece.z);
+                    // The next piece chains further left from this one; the struck platform stays.
+                    LastPiece = EGPlatform.transform.position;
                     EGPlatform.AddComponent<SpriteRenderer>();
                     EGPlatform.AddComponent<BoxCollider2D>();
                     EGPlatform.GetComponent<SpriteRenderer>().sprite = BluePlatImg;

@@ -46,6 +46,7 @@ public class PulseCollide : MonoBehaviour
             // GameManager must hold a PlatformCreation component.
             GameManager.GetComponent<PlatformCreation>().CreatePlatform(FireType, SideHit);
             Debug.Log("Data Sent to GameManager, Terminating Pulse");
+            MC.GetComponent<MCMain>().PulseRunning = false;
             Destroy(Pulse);
         }
         else if (other.tag == "Player")

@@ -18,11 +18,10 @@ public class ResolutionAutoGrab : MonoBehaviour
 
             // Setting the value on each pass leaves the last entry selected.
             ResolutionD.value = i;
-
-            // A listener is added on each pass, so one change calls SetResolution once per
-            // resolution in the list.
-            ResolutionD.onValueChanged.AddListener(R => Screen.SetResolution(resolutions[ResolutionD.value].width, resolutions[ResolutionD.value].height, true));
         }
+
+        // One listener, added once the list is filled, so filling it changes no resolution.
+        ResolutionD.onValueChanged.AddListener(R => Screen.SetResolution(resolutions[ResolutionD.value].width, resolutions[ResolutionD.value].height, true));
 
 
     }

@@ -42,8 +42,12 @@ public static class SaveLoad
             FileStream stream = new FileStream(Location, FileMode.Open);
             StreamReader reader = new StreamReader(stream);
 
-            // Only the first line is read, so lines added by SaveLevel are not returned by this.
+            // Lines added by SaveLevel come after the first, so the last line holds the newest progress.
             string json = reader.ReadLine();
+            while (reader.Peek() >= 0)
+            {
+                json = reader.ReadLine();
+            }
             // An empty file returns null instead of parsing nothing.
             LevelData data = json == null ? null : JsonUtility.FromJson<LevelData>(json);
             reader.Close();

@@ -32,15 +32,14 @@ public class SettingsHandler : MonoBehaviour
             // Selecting each index in turn leaves the last resolution in the list selected when
             // the loop ends.
             ResolutionDropDown.GetComponent<Dropdown>().value = i;
-
-            // One listener is added per resolution, so every dropdown change calls SetResolution
-            // resolutions.Length times with the same values. SetResolution always forces
-            // fullscreen on.
-            ResolutionDropDown.GetComponent<Dropdown>().onValueChanged.AddListener(delegate //Allows for resolution options to change resolution.
-            {
-                Screen.SetResolution(resolutions[ResolutionDropDown.GetComponent<Dropdown>().value].width, resolutions[ResolutionDropDown.GetComponent<Dropdown>().value].height, true);
-            });
         }
+
+        // One listener, added once the list is filled, so filling it changes no resolution.
+        // SetResolution always forces fullscreen on.
+        ResolutionDropDown.GetComponent<Dropdown>().onValueChanged.AddListener(delegate //Allows for resolution options to change resolution.
+        {
+            Screen.SetResolution(resolutions[ResolutionDropDown.GetComponent<Dropdown>().value].width, resolutions[ResolutionDropDown.GetComponent<Dropdown>().value].height, true);
+        });
         VolumeSlider.GetComponent<Slider>().value = AudioListener.volume;
     }
 

@@ -75,6 +75,7 @@ public class LevelPieceTests : World
         float cameraX = camera.position.x;
 
         Touch("Checkpoint", mc);
+        Touch("Checkpoint", mc);
         Assert.Equal(cameraX + 19.1f, camera.position.x, 4);
         Touch("Floor", mc);
         Assert.Equal(10.992f, mc.transform.position.x, 4);

@@ -109,8 +109,8 @@ public class MenuTests : World
         Assert.Equal(ResolutionOptions, dropdown.options.Select(o => o.text));
         Assert.Equal(2, dropdown.value);
         Assert.Equal(0.4f, slider.value);
+        Assert.False(Screen.fullScreen);
 
-        Screen.fullScreen = false;
         dropdown.value = 0;
         Assert.Equal((1280, 720, true), (Screen.width, Screen.height, Screen.fullScreen));
 
@@ -138,18 +138,18 @@ public class MenuTests : World
         ResolutionAutoGrab grab = new GameObject("Resolutions").AddComponent<ResolutionAutoGrab>();
         grab.ResolutionD = grab.gameObject.AddComponent<Dropdown>();
         FullScreen keep = new GameObject("Keep").AddComponent<FullScreen>();
-        keep.fullScreen = true;
+        Screen.SetResolution(1280, 720, false);
         Host.RunFrame();
         Assert.Equal(ResolutionOptions, grab.ResolutionD.options.Select(o => o.text));
         Assert.Equal(2, grab.ResolutionD.value);
+        Assert.Equal((1280, 720, false), (Screen.width, Screen.height, Screen.fullScreen));
         grab.ResolutionD.value = 1;
         Assert.Equal((1600, 900, true), (Screen.width, Screen.height, Screen.fullScreen));
 
         Host.RunFrame();
-        Assert.True(Screen.fullScreen);
-        keep.fullScreen = false;
         Host.RunFrame();
         Assert.False(Screen.fullScreen);
+        keep.fullScreen = true;
         Host.RunFrame();
         Assert.True(Screen.fullScreen);
     }

@@ -22,12 +22,6 @@ public class MovementTests : World
         Assert.Equal(new Vector2(1, 0), mc.GetComponent<Rigidbody2D>().velocity);
         Assert.Same(main.idleSprite[0], mc.GetComponent<SpriteRenderer>().sprite);
         Assert.True(main.isRight);
-        Assert.False(animation.IsPlaying("Run Right No Gun"));
-
-        Input.Release(KeyCode.D);
-        Host.RunFrame();
-        Input.Press(KeyCode.D);
-        Host.RunFrame();
         Assert.True(animation.IsPlaying("Run Right No Gun"));
     }
 

@@ -64,6 +64,7 @@ public class PauseMenuTests : World
 
         Host.RunFrame();
         Assert.Equal(1, PauseMenuData.Status);
+        Assert.False(PauseMenuData.TransitionRequested);
         foreach (string scene in new[] { "Pause Menu", "Load", "Settings", "PlayTester Help And Messages" })
         {
             Assert.True(SceneManager.GetSceneByName(scene).IsValid());

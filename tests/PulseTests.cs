@@ -36,6 +36,8 @@ public class PulseTests : World
         GameObject mc = Program.BuildLevel();
         GameObject gameManager = GameObject.Find("GameManager");
         Host.RunFrame();
+        Vector3 mcOnScreen = Camera.main.WorldToScreenPoint(mc.transform.position);
+        Input.mousePosition = new Vector3(mcOnScreen.x, mcOnScreen.y + 100, 0);
 
         GameObject pulse = Fire(0);
         Assert.Equal(mc.transform.position.x + 0.32f, pulse.transform.position.x);
@@ -47,8 +49,8 @@ public class PulseTests : World
         Assert.Equal((Vector2)mc.GetComponent<SpriteRenderer>().sprite.bounds.size, box.size);
         Rigidbody2D body = pulse.GetComponent<Rigidbody2D>();
         Assert.Equal(0, body.gravityScale);
-        Assert.Equal(2.4f, body.velocity.x, 4);
-        Assert.Equal(0, body.velocity.y);
+        Assert.Equal(0, body.velocity.x, 4);
+        Assert.Equal(2.4f, body.velocity.y, 4);
         PulseCollide collide = pulse.GetComponent<PulseCollide>();
         Assert.Same(gameManager, collide.GameManager);
         Assert.Same(pulse, collide.Pulse);
@@ -101,6 +103,7 @@ public class PulseTests : World
         Hit("Platform");
         Assert.Null(GameObject.Find("Pulse"));
         Assert.Null(GameObject.Find("EG Platform"));
+        Assert.NotNull(Fire(0));
     }
 
     [Fact]
@@ -110,6 +113,7 @@ public class PulseTests : World
 
         creation.CreatePlatform("Blue", "Right");
         Assert.Equal(0, creation.PlatformsLeft);
+        Assert.Equal(0, GameObject.Find("Platform").transform.position.x);
         List<float> xs = new List<float>();
         for (GameObject piece; (piece = GameObject.Find("EG Platform")) != null; piece.name = "counted")
         {

@@ -23,7 +23,7 @@ public class SaveLoadTests : World
     }
 
     [Fact]
-    public void FirstSaveThenSaveLevelWriteALineEachAndLoadDataReadsTheFirst()
+    public void FirstSaveThenSaveLevelWriteALineEachAndLoadDataReadsTheLast()
     {
         Level first = StartedLevel("Level 1");
         Assert.Equal(0, first.score);
@@ -34,6 +34,7 @@ public class SaveLoadTests : World
         SaveLoad.FirstSave(first);
         Level second = StartedLevel("Level 2");
         second.score = 100;
+        second.specialCollected = true;
         SaveLoad.SaveLevel(second);
 
         string[] lines = File.ReadAllLines(file);
@@ -46,11 +47,11 @@ public class SaveLoadTests : World
             }
         }
         LevelData data = SaveLoad.LoadData();
-        Assert.True(data.isCompleted);
-        Assert.Equal(700, data.score);
-        Assert.Equal(3, data.coinsCollected);
-        Assert.False(data.specialCollected);
-        Assert.Equal(Time.deltaTime, data.timeTaken);
+        Assert.False(data.isCompleted);
+        Assert.Equal(100, data.score);
+        Assert.Equal(0, data.coinsCollected);
+        Assert.True(data.specialCollected);
+        Assert.Equal(0, data.timeTaken);
         File.Delete(file);
     }
 
