@@ -56,7 +56,6 @@ namespace UnityEngine
             }
             foreach (Object o in pendingDestroy.ToArray())
             {
-                o.destroyed = true;
                 if (o is GameObject go)
                 {
                     objects.Remove(go);

@@ -10,7 +10,6 @@ namespace UnityEngine
     public class Object
     {
         public string name;
-        internal bool destroyed;
 
         /// <summary>Takes effect at the end of the frame.</summary>
         public static void Destroy(Object obj)

@@ -52,7 +52,7 @@ namespace UnityEngine.SceneManagement
 
         public static bool SetActiveScene(Scene scene)
         {
-            if (!loaded.Exists(s => s.handle == scene.handle && scene.IsValid()))
+            if (!loaded.Exists(s => s.handle == scene.handle))
             {
                 return false;
             }
