@@ -227,12 +227,12 @@ public class MCMain : MonoBehaviour
                 MCPulse.transform.position = new Vector3(MC.transform.position.x + 0.32f, MC.transform.position.y + 0.32f);
                 Debug.Log("Position Adjusted"); 
 
-                SpriteRenderer PulseRenderer = MCPulse.AddComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+                SpriteRenderer PulseRenderer = MCPulse.AddComponent<SpriteRenderer>();
                 PulseRenderer.sprite = PulseBlueImg;
                 PulseRenderer.sortingOrder = 1;
                 Debug.Log("Pulse SpriteRenderer Set Up");
 
-                BoxCollider2D PulseBoxCollider = MCPulse.AddComponent(typeof(BoxCollider2D)) as BoxCollider2D;
+                BoxCollider2D PulseBoxCollider = MCPulse.AddComponent<BoxCollider2D>();
                 // The collider is sized from the character's current sprite, not the pulse sprite.
                 Bounds HitboxSize = gameObject.GetComponent<SpriteRenderer>().sprite.bounds;
                 Vector2 HitBoxVect = HitboxSize.size;
@@ -240,7 +240,7 @@ public class MCMain : MonoBehaviour
                 PulseBoxCollider.isTrigger = true;
                 Debug.Log("Pulse Box Collider Set Up.");
 
-                Rigidbody2D PulseRigidbody = MCPulse.AddComponent(typeof(Rigidbody2D)) as Rigidbody2D;
+                Rigidbody2D PulseRigidbody = MCPulse.AddComponent<Rigidbody2D>();
                 PulseRigidbody.gravityScale = 0;
                 float PulseForce = 120f;
                 Debug.Log("Pulse RigidBody Set Up");
@@ -287,14 +287,14 @@ public class MCMain : MonoBehaviour
 
                 Debug.Log("Position Adjusted");
 
-                SpriteRenderer PulseRenderer = MCPulse.AddComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+                SpriteRenderer PulseRenderer = MCPulse.AddComponent<SpriteRenderer>();
 
                 PulseRenderer.sprite = PulseBlueImg;
                 PulseRenderer.sortingOrder = 1;
 
                 Debug.Log("Pulse SpriteRenderer Set Up");
 
-                BoxCollider2D PulseBoxCollider = MCPulse.AddComponent(typeof(BoxCollider2D)) as BoxCollider2D;
+                BoxCollider2D PulseBoxCollider = MCPulse.AddComponent<BoxCollider2D>();
                 Bounds HitboxSize = gameObject.GetComponent<SpriteRenderer>().sprite.bounds;
                 Vector2 HitBoxVect = HitboxSize.size;
                 PulseBoxCollider.size = HitBoxVect;
@@ -302,7 +302,7 @@ public class MCMain : MonoBehaviour
 
                 Debug.Log("Pulse Box Collider Set Up.");
 
-                Rigidbody2D PulseRigidbody = MCPulse.AddComponent(typeof(Rigidbody2D)) as Rigidbody2D;
+                Rigidbody2D PulseRigidbody = MCPulse.AddComponent<Rigidbody2D>();
                 PulseRigidbody.gravityScale = 0;
                 float PulseForce = 20f;
                 Debug.Log("Pulse RigidBody Set Up");
@@ -350,19 +350,19 @@ public class MCMain : MonoBehaviour
 
                 Debug.Log("Position Adjusted");
 
-                SpriteRenderer PulseRenderer = MCPulse.AddComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+                SpriteRenderer PulseRenderer = MCPulse.AddComponent<SpriteRenderer>();
                 PulseRenderer.sprite = PulseOrangeImg;
                 PulseRenderer.sortingOrder = 1;
                 Debug.Log("Pulse SpriteRenderer Set Up");
 
-                BoxCollider2D PulseBoxCollider = MCPulse.AddComponent(typeof(BoxCollider2D)) as BoxCollider2D;
+                BoxCollider2D PulseBoxCollider = MCPulse.AddComponent<BoxCollider2D>();
                 Bounds HitboxSize = gameObject.GetComponent<SpriteRenderer>().sprite.bounds;
                 Vector2 HitBoxVect = HitboxSize.size;
                 PulseBoxCollider.size = HitBoxVect;
                 PulseBoxCollider.isTrigger = true;
                 Debug.Log("Pulse Box Collider Set Up.");
 
-                Rigidbody2D PulseRigidbody = MCPulse.AddComponent(typeof(Rigidbody2D)) as Rigidbody2D;
+                Rigidbody2D PulseRigidbody = MCPulse.AddComponent<Rigidbody2D>();
                 PulseRigidbody.gravityScale = 0;
                 float PulseForce = 20f;
                 Debug.Log("Pulse RigidBody Set Up");
@@ -405,13 +405,13 @@ public class MCMain : MonoBehaviour
 
                 Debug.Log("Position Adjusted");
 
-                SpriteRenderer PulseRenderer = MCPulse.AddComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+                SpriteRenderer PulseRenderer = MCPulse.AddComponent<SpriteRenderer>();
                 PulseRenderer.sprite = PulseOrangeImg;
                 PulseRenderer.sortingOrder = 1;
 
                 Debug.Log("Pulse SpriteRenderer Set Up");
 
-                BoxCollider2D PulseBoxCollider = MCPulse.AddComponent(typeof(BoxCollider2D)) as BoxCollider2D;
+                BoxCollider2D PulseBoxCollider = MCPulse.AddComponent<BoxCollider2D>();
                 Bounds HitboxSize = gameObject.GetComponent<SpriteRenderer>().sprite.bounds;
                 Vector2 HitBoxVect = HitboxSize.size;
                 PulseBoxCollider.size = HitBoxVect;
@@ -419,7 +419,7 @@ public class MCMain : MonoBehaviour
 
                 Debug.Log("Pulse Box Collider Set Up.");
 
-                Rigidbody2D PulseRigidbody = MCPulse.AddComponent(typeof(Rigidbody2D)) as Rigidbody2D;
+                Rigidbody2D PulseRigidbody = MCPulse.AddComponent<Rigidbody2D>();
                 PulseRigidbody.gravityScale = 0;
                 float PulseForce = 20f;
                 Debug.Log("Pulse RigidBody Set Up");
