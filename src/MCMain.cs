@@ -82,8 +82,6 @@ public class MCMain : MonoBehaviour
     private void Jump(string Direction) //Method used to jump.
     {
         Debug.Log("Jump Method Triggered.");
-        // Result unused; the grounded check actually used is the one below.
-        testIsGrounded();
         if (Direction == "Right" & isRight == false)
         {
             Turn("Right");
@@ -99,14 +97,14 @@ public class MCMain : MonoBehaviour
         {
             Debug.Log("First Jump Triggered");
             maxAmountOfJumps = 1;
-            rigidBody.AddForce(Vector2.up * jumpForce, ForceMode2D.Impulse);   // Add a an insantaneous amount of axial force to Vector2.up with a certain flacon set by jumpForce.
+            rigidBody.AddForce(Vector2.up * jumpForce, ForceMode2D.Impulse);   // Add an instantaneous upward force, as strong as jumpForce.
         }
 
         else if (maxAmountOfJumps == 1)
         {
             Debug.Log("Second Jump Triggered");
             maxAmountOfJumps --;
-            rigidBody.AddForce(Vector2.up * jumpForce, ForceMode2D.Impulse);               // Add a an insantaneous amount of axial force to Vector2.up with a certain flacon set by jumpForce.
+            rigidBody.AddForce(Vector2.up * jumpForce, ForceMode2D.Impulse);               // Add an instantaneous upward force, as strong as jumpForce.
         }
 
         else
@@ -158,7 +156,6 @@ public class MCMain : MonoBehaviour
     private void DropDown(string Direction) //Lateral Down-ward form of collision-jumping.
     {
         Debug.Log("Jump Method Triggered.");
-        testIsGrounded();
 
         if (testIsGrounded() == true)
         {
@@ -234,9 +231,7 @@ public class MCMain : MonoBehaviour
 
                 BoxCollider2D PulseBoxCollider = MCPulse.AddComponent<BoxCollider2D>();
                 // The collider is sized from the character's current sprite, not the pulse sprite.
-                Bounds HitboxSize = gameObject.GetComponent<SpriteRenderer>().sprite.bounds;
-                Vector2 HitBoxVect = HitboxSize.size;
-                PulseBoxCollider.size = HitBoxVect;
+                PulseBoxCollider.size = gameObject.GetComponent<SpriteRenderer>().sprite.bounds.size;
                 PulseBoxCollider.isTrigger = true;
                 Debug.Log("Pulse Box Collider Set Up.");
 
@@ -295,9 +290,7 @@ public class MCMain : MonoBehaviour
                 Debug.Log("Pulse SpriteRenderer Set Up");
 
                 BoxCollider2D PulseBoxCollider = MCPulse.AddComponent<BoxCollider2D>();
-                Bounds HitboxSize = gameObject.GetComponent<SpriteRenderer>().sprite.bounds;
-                Vector2 HitBoxVect = HitboxSize.size;
-                PulseBoxCollider.size = HitBoxVect;
+                PulseBoxCollider.size = gameObject.GetComponent<SpriteRenderer>().sprite.bounds.size;
                 PulseBoxCollider.isTrigger = true;
 
                 Debug.Log("Pulse Box Collider Set Up.");
@@ -356,9 +349,7 @@ public class MCMain : MonoBehaviour
                 Debug.Log("Pulse SpriteRenderer Set Up");
 
                 BoxCollider2D PulseBoxCollider = MCPulse.AddComponent<BoxCollider2D>();
-                Bounds HitboxSize = gameObject.GetComponent<SpriteRenderer>().sprite.bounds;
-                Vector2 HitBoxVect = HitboxSize.size;
-                PulseBoxCollider.size = HitBoxVect;
+                PulseBoxCollider.size = gameObject.GetComponent<SpriteRenderer>().sprite.bounds.size;
                 PulseBoxCollider.isTrigger = true;
                 Debug.Log("Pulse Box Collider Set Up.");
 
@@ -412,9 +403,7 @@ public class MCMain : MonoBehaviour
                 Debug.Log("Pulse SpriteRenderer Set Up");
 
                 BoxCollider2D PulseBoxCollider = MCPulse.AddComponent<BoxCollider2D>();
-                Bounds HitboxSize = gameObject.GetComponent<SpriteRenderer>().sprite.bounds;
-                Vector2 HitBoxVect = HitboxSize.size;
-                PulseBoxCollider.size = HitBoxVect;
+                PulseBoxCollider.size = gameObject.GetComponent<SpriteRenderer>().sprite.bounds.size;
                 PulseBoxCollider.isTrigger = true;
 
                 Debug.Log("Pulse Box Collider Set Up.");

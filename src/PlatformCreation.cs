@@ -50,7 +50,6 @@ public class PlatformCreation : MonoBehaviour
                     // The collider matches the sprite size so it fits the visible piece.
                     Vector2 EGSize = EGPlatform.GetComponent<SpriteRenderer>().sprite.bounds.size;
                     EGPlatform.GetComponent<BoxCollider2D>().size = EGSize;
-                    BoxCollider2D EGBField = EGPlatform.GetComponent<BoxCollider2D>();
 
                     PlatformsLeft = PlatformsLeft - 1;
                     PlatformSafe = false;
