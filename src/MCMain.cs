@@ -490,8 +490,8 @@ public class MCMain : MonoBehaviour
 
         // Resources.Load returns null if no "BluePulse" asset exists under a Resources folder,
         // leaving pulses without a sprite.
-        PulseBlueImg = UnityEngine.Resources.Load<UnityEngine.Sprite>("BluePulse"); //Assigns Sprite to Variable.
-        PulseOrangeImg = UnityEngine.Resources.Load<UnityEngine.Sprite>("OrangePulse");
+        PulseBlueImg = Resources.Load<Sprite>("BluePulse"); //Assigns Sprite to Variable.
+        PulseOrangeImg = Resources.Load<Sprite>("OrangePulse");
 
         Debug.Log("Resources Gathered Succesfully");
     }
